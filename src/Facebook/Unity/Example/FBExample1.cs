@@ -127,7 +127,13 @@ namespace Facebook.Unity.Example
 
 		public void share()
 		{
-			
+			List<string> permissions = new List<string> { "public_profile", "email", "user_friends" };
+			FB.LogInWithReadPermissions(permissions, result => {
+				this.HandleResult(result);
+				if(FB.IsLoggedIn) {
+					this.facebookshareExample();
+				}
+			});
 		}
 
 
