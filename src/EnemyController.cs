@@ -85,8 +85,8 @@ public class EnemyController : MonoBehaviour {
 			if(  PlayerPrefs.GetInt("LevelSelected")==PlayerPrefs.GetInt("TopLevel"))
 			{
 				
-				// levelMoney needs an entry for every level index that can be selected.
-				int money = levelMoney[PlayerPrefs.GetInt("LevelSelected")];
+				// levelMoney needs an entry for every level index that can be selected; the last level, once cleared, pays 0.
+				int money = PlayerPrefs.GetInt("LastLevelCleared")==1 ? 0 : levelMoney[PlayerPrefs.GetInt("LevelSelected")];
 				PlayerPrefs.SetInt("LevelCashEarned",money);
 				
 				
@@ -99,6 +99,10 @@ public class EnemyController : MonoBehaviour {
 				{
 					PlayerPrefs.SetInt ("TopLevel",PlayerPrefs.GetInt("TopLevel")+1);
 					PlayerPrefs.SetInt("LevelSelected",PlayerPrefs.GetInt("TopLevel"));
+				}
+				else
+				{
+					PlayerPrefs.SetInt("LastLevelCleared",1);
 				}
 				
 				PlayerPrefs.SetInt ("Levellock",PlayerPrefs.GetInt("TopLevel"));

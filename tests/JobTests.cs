@@ -78,9 +78,15 @@ public class JobTests {
 		Assert.Equal (3, PlayerPrefs.GetInt ("LevelSelected"));
 		Assert.Equal (5, PlayerPrefs.GetInt ("TopLevel"));
 		Win (20, 20);
+		int paid = PlayerPrefs.GetInt ("TotalCashEarned");
+		Assert.Equal (Program.Find ("EnemyController").GetComponent<EnemyController> ().levelMoney[20], paid);
 		Assert.Equal (20, PlayerPrefs.GetInt ("TopLevel"));
 		Run ("wait 5");
 		Assert.Equal ("LevelSelection", Application.loadedLevelName);
+		Program.Build ();
+		Run ("wait 0.1", "press Cutscene2 CallScene", "wait 1.5", "kill Enemies", "wait 0.1");
+		Assert.Equal (0, PlayerPrefs.GetInt ("LevelCashEarned"));
+		Assert.Equal (paid, PlayerPrefs.GetInt ("TotalCashEarned"));
 	}
 
 	[Fact]
