@@ -153,7 +153,7 @@ using UnityEngine;
 			
 			if (timeLeft<0){
 				
-				GameOver();
+				NextWeather();
 				
 			}
 			
@@ -161,10 +161,9 @@ using UnityEngine;
 		
 		
 		/// <summary>
-		/// Despite its name, this only moves the weather on: 0 to 1 to 2, then back to 0, every 100
-		/// seconds.
+		/// Moves the weather on: 0 to 1 to 2, then back to 0, every 100 seconds.
 		/// </summary>
-		void GameOver () {
+		void NextWeather () {
 			
 			timeLeft=100f;
 			
