@@ -73,10 +73,6 @@ namespace Facebook.Unity.Example
         {
             this.Status = "Success - Check log for details";
             this.LastResponse = "Success Response: OnInitComplete Called\n";
-            string logMessage = string.Format(
-                "OnInitCompleteCalled IsLoggedIn='{0}' IsInitialized='{1}'",
-                FB.IsLoggedIn,
-                FB.IsInitialized);
             
             if (AccessToken.CurrentAccessToken != null)
             {
