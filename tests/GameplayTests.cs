@@ -6,7 +6,7 @@ using Facebook.Unity.Example;
 using Xunit;
 
 // One class, so the tests run one at a time over the engine stand-in's one scene.
-public class JobTests {
+public class GameplayTests {
 
 	/// <summary>
 	/// A fresh scene and prefs, then the commands, as the example runs them.
